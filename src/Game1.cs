@@ -156,13 +156,11 @@ namespace Zen
                     }
 
                     KeyboardState stateru = Keyboard.GetState();
-                    // While R is up in pass 2, pass goes straight back to 1 on the same frame.
                     if (stateru.IsKeyUp(Keys.R) && pass == 2)
                     {
                         timepressedru += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedrd = 0;
                         twicefix = false;
-                        pass = 1;
                     }
                     if (timepressedrd > 650 && timepressedrd < 1350 && pass == 2 && !twicefix)
                     {
@@ -200,8 +198,10 @@ namespace Zen
                             counter = 0;
                             timepressedbu = 0;
                             timepressedbd = 0;
-                            // Only the B timers are cleared on the way down; R timers keep their
-                            // values.
+                            // The R timers are cleared too, so an old R pause does not fail the
+                            // next visit to level 1.
+                            timepressedru = 0;
+                            timepressedrd = 0;
                             level--;
                             mySong = Content.Load<Song>("Track1");
                             pass = 1;
@@ -259,6 +259,7 @@ namespace Zen
                         {
                             background = Color.Pink;
                             counter = 0;
+                            failure = false;
                             timepressedbu = 0;
                             timepressedbd = 0;
                             level--;
