@@ -61,10 +61,11 @@ namespace Zen.Tests
             get
             {
                 Draw(new GameTime(total, step));
-                var pixels = new Color[GraphicsDevice.PresentationParameters.BackBufferWidth *
-                                       GraphicsDevice.PresentationParameters.BackBufferHeight];
-                GraphicsDevice.GetBackBufferData(pixels);
-                return pixels[pixels.Length / 2];
+                var size = GraphicsDevice.PresentationParameters;
+                var pixel = new Color[1];
+                GraphicsDevice.GetBackBufferData(
+                    new Rectangle(size.BackBufferWidth / 2, size.BackBufferHeight / 2, 1, 1), pixel, 0, 1);
+                return pixel[0];
             }
         }
 
