@@ -78,16 +78,14 @@ namespace Zen
             switch (level)
             {
                 case 0:
-                    KeyboardState statebd = Keyboard.GetState();
-                    if (statebd.IsKeyDown(Keys.B))
+                    if (Keyboard.GetState().IsKeyDown(Keys.B))
                     {
                         // Milliseconds is only the 0 to 999 part of the frame time, which is
                         // enough at normal frame rates.
                         timepressedbd += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedbu = 0;
                     }
-                    KeyboardState stateUP = Keyboard.GetState();
-                    if (stateUP.IsKeyUp(Keys.B))
+                    if (Keyboard.GetState().IsKeyUp(Keys.B))
                     {
                         timepressedbu += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedbd = 0;
@@ -126,14 +124,12 @@ namespace Zen
                 break;
 
                 case 1:
-                    KeyboardState statebdd = Keyboard.GetState();
-                    if (statebdd.IsKeyDown(Keys.B) && pass == 1)
+                    if (Keyboard.GetState().IsKeyDown(Keys.B) && pass == 1)
                     {
                         timepressedbd += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedbu = 0;
                     }
-                    KeyboardState statebup = Keyboard.GetState();
-                    if (statebup.IsKeyUp(Keys.B) && pass == 1)
+                    if (Keyboard.GetState().IsKeyUp(Keys.B) && pass == 1)
                     {
                         timepressedbu += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedbd = 0;
@@ -148,15 +144,13 @@ namespace Zen
                         twicefix = true;
                     }
                
-                    KeyboardState staterd = Keyboard.GetState();
-                    if (staterd.IsKeyDown(Keys.R) && pass == 2)
+                    if (Keyboard.GetState().IsKeyDown(Keys.R) && pass == 2)
                     {
                         timepressedrd += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedru = 0;
                     }
 
-                    KeyboardState stateru = Keyboard.GetState();
-                    if (stateru.IsKeyUp(Keys.R) && pass == 2)
+                    if (Keyboard.GetState().IsKeyUp(Keys.R) && pass == 2)
                     {
                         timepressedru += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedrd = 0;
@@ -225,8 +219,7 @@ namespace Zen
                     break;
 
                     case 2:
-                    KeyboardState statebdB = Keyboard.GetState();
-                    if (statebdB.IsKeyDown(Keys.B))
+                    if (Keyboard.GetState().IsKeyDown(Keys.B))
                     {
                         timepressedbd += gameTime.ElapsedGameTime.Milliseconds;
                         timepressedbu = 0;
